@@ -144,11 +144,11 @@ namespace ARClient
                 stream.Write(Functions.EncodeInt16BigEndian(4), 0, 2);
                 stream.Write(Functions.EncodeInt32BigEndian(ret.Expiration.Value), 0, 4);
             }
-            // Value is set first, so the lazy getter already has it; the offset is still needed by
-            // the getter if the value was null.
+            // A null value writes nothing, and the lazy getter would read UpdateMessage, which is
+            // not set yet; the offset lets the getter decode the empty remainder to null later.
             ret.ValueOffset = (int)stream.Position;
-            if (ret.Value != null)
-                EncodeValue(stream, ret.Value);
+            if (value != null)
+                EncodeValue(stream, value);
             // 97 = 1 + 32 + 64: the signature covers the bytes after the version, key and
             // signature slot. GetBuffer can be longer than the data, so the length comes from
             // stream.Length.
