@@ -71,7 +71,7 @@ namespace ARClient.Tests
 
         static void Select(frmEditResource editor, string path)
         {
-            Find<TreeView>(editor, "lvwData").SelectedNode = path == null ? null : Node(editor, path);
+            Find<TreeView>(editor, "lvwData").SelectedNode = Node(editor, path);
         }
 
         [Fact]
