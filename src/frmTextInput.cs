@@ -25,5 +25,12 @@ namespace ARClient
             get { return txtValue.Text; }
             set { txtValue.Text = value; }
         }
+
+        // Mono does not give the text box the focus back when the same dialog is shown again.
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            txtValue.Focus();
+        }
     }
 }
