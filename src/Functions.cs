@@ -86,9 +86,7 @@ namespace ARClient
         /// <returns>A two-byte representation of the integer, most significant byte at index 0.</returns>
         public static byte[] EncodeInt16BigEndian(ushort v)
         {
-            // Returns four bytes, but only indices 0 and 1 are used; callers write just the first
-            // 2 bytes.
-            byte[] ret = new byte[4];
+            byte[] ret = new byte[2];
             int b;
             b = v % 256; ret[1] = (byte)b; v >>= 8;
             b = v % 256; ret[0] = (byte)b;

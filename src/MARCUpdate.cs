@@ -133,7 +133,6 @@ namespace ARClient
             if (ret.Transfer != null)
             {
                 stream.WriteByte(1);
-                // Only 2 of the 4 bytes EncodeInt16BigEndian returns are written.
                 stream.Write(Functions.EncodeInt16BigEndian(checked((ushort)ret.Transfer.Value.Bytes.Length)), 0, 2);
                 stream.Write(ret.Transfer.Value.Bytes, 0, ret.Transfer.Value.Bytes.Length);
             }
@@ -351,7 +350,8 @@ namespace ARClient
                             v = (int)Functions.DecodeInt32BigEndian(data, i);
                             i += 4;
                             l -= 4;
-                            if (l < v) throw new Exception("Truncated");
+                            // A length with the top bit set reads as negative and is refused too.
+                            if (v < 0 || l < v) throw new Exception("Truncated");
                             ret.Add(DecodeValue(data, i, v));
                             i += v;
                             l -= v;
@@ -378,7 +378,7 @@ namespace ARClient
                             v = (int)Functions.DecodeInt32BigEndian(data, i);
                             i += 4;
                             l -= 4;
-                            if (l < v) throw new Exception("Truncated");
+                            if (v < 0 || l < v) throw new Exception("Truncated");
                             // A key that appears twice makes Hashtable.Add throw, so the whole
                             // value fails to decode.
                             ret.Add(key, DecodeValue(data, i, v));

@@ -545,6 +545,7 @@ namespace ARClient
                 txtUpdateCurrentOwner.Text = "None";
                 txtUpdateCurrentTransfer.Text = "None";
                 txtUpdateCurrentSerial.Text = string.Empty;
+                txtUpdateCurrentExpiration.Text = string.Empty;
                 txtUpdateCurrentStatus.Text = "Free";
                 txtUpdateCurrentSize.Text = "N/A";
             }
@@ -612,9 +613,10 @@ namespace ARClient
         private void btnUpdateDelete_Click(object sender, EventArgs e)
         {
             var label = new MARCLabel(Label);
-            // The change notification is raised before removal because the indexer needs the entry
-            // to still be present. The indexer throws if the label is absent.
-            MainForm.ResourceHasChanged(null, MainForm.Resources[label]);
+            // The change notification is raised before removal, while the entry is still present.
+            // The button can still take a key press once hidden, when the label is already free.
+            MARCUpdate m;
+            if (MainForm.Resources.TryGetValue(label, out m)) MainForm.ResourceHasChanged(null, m);
             MainForm.Resources.Remove(label);
             UpdateResourceStatus();
         }
@@ -632,7 +634,14 @@ namespace ARClient
             }
             byte[] transfer = null;
             if (chkUpdateTransferEnabled.Checked)
+            {
                 transfer = Functions.hex2bin(txtUpdateTransfer.Text);
+                if (transfer == null)
+                {
+                    MessageBox.Show("The transfer key is not valid. Please correct the key and try again.", "MARC - Invalid transfer key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
 
             // The serial computed when the status tab was shown is signed as is, so it must still
             // exceed the stored serial.

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static ARClient.Tests.Helpers;
@@ -139,7 +140,15 @@ namespace ARClient.Tests
             expiration.Checked = true;
             expiration.Value = new DateTime(2030, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime();
             Find<CheckBox>(editor, "chkUpdateTransferEnabled").Checked = true;
-            Find<TextBox>(editor, "txtUpdateTransfer").Text = Functions.bin2hex(OtherKey.PublicKey);
+            TextBox transfer = Find<TextBox>(editor, "txtUpdateTransfer");
+            transfer.Text = "not hex";
+            string refusal = null;
+            WhenShown<Form>(f => { refusal = f.Text; f.Close(); });
+            Click(editor, "btnUpdateNow");
+            Assert.Equal("MARC - Invalid transfer key", refusal);
+            Assert.True(main.DatabaseSaved);
+
+            transfer.Text = Functions.bin2hex(OtherKey.PublicKey);
             Click(editor, "btnUpdateNow");
 
             MARCUpdate signed = main.Resources.Values.Single();
@@ -193,6 +202,9 @@ namespace ARClient.Tests
             Click(editor, "btnUpdateDelete");
             Assert.Empty(main.Resources);
             Assert.Empty(main.lstResources.Items);
+            Assert.Equal("Free", Find<TextBox>(editor, "txtUpdateCurrentStatus").Text);
+            // The hidden button keeps the focus, so a key press clicks it again on a free label.
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Button>(editor, "btnUpdateDelete"), new object[] { EventArgs.Empty });
             Assert.Equal("Free", Find<TextBox>(editor, "txtUpdateCurrentStatus").Text);
             editor.Close();
             Quit(main);

@@ -97,6 +97,14 @@ namespace ARClient.Tests
         }
 
         [Fact]
+        public void ListItemLengthWithTheTopBitSetIsRefused()
+        {
+            byte[] data = { (byte)MARCUpdateType.List, 0x80, 0, 0, 0, 1 };
+            Exception ex = Assert.ThrowsAny<Exception>(() => MARCUpdate.DecodeValue(data));
+            Assert.Contains("Truncated", ex.Message);
+        }
+
+        [Fact]
         public void ChangedByteFailsTheSignature()
         {
             byte[] data = MARCUpdate.Create(OtherKey, 1, DomainLabel, "value", null, null).UpdateMessage;
@@ -174,6 +182,12 @@ namespace ARClient.Tests
         {
             byte[] bytes = Functions.hex2bin(hex);
             Assert.Equal(expected, bytes == null ? null : Functions.bin2hex(bytes));
+        }
+
+        [Fact]
+        public void Int16EncodesToTwoBigEndianBytes()
+        {
+            Assert.Equal(new byte[] { 1, 2 }, Functions.EncodeInt16BigEndian(0x0102));
         }
 
         [Theory]
