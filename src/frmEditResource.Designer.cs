@@ -34,7 +34,7 @@ namespace ARClient
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.btnDataDeleteAll = new System.Windows.Forms.Button();
             this.btnDataEditString = new System.Windows.Forms.Button();
-            this.btnDataAddSring = new System.Windows.Forms.Button();
+            this.btnDataAddString = new System.Windows.Forms.Button();
             this.btnDataAddCollection = new System.Windows.Forms.Button();
             this.btnDataAddDictionary = new System.Windows.Forms.Button();
             this.btnDataDelete = new System.Windows.Forms.Button();
@@ -262,7 +262,7 @@ namespace ARClient
             // 
             this.groupBox3.Controls.Add(this.btnDataDeleteAll);
             this.groupBox3.Controls.Add(this.btnDataEditString);
-            this.groupBox3.Controls.Add(this.btnDataAddSring);
+            this.groupBox3.Controls.Add(this.btnDataAddString);
             this.groupBox3.Controls.Add(this.btnDataAddCollection);
             this.groupBox3.Controls.Add(this.btnDataAddDictionary);
             this.groupBox3.Controls.Add(this.btnDataDelete);
@@ -299,16 +299,16 @@ namespace ARClient
             this.btnDataEditString.UseVisualStyleBackColor = true;
             this.btnDataEditString.Click += new System.EventHandler(this.btnDataEditString_Click);
             // 
-            // btnDataAddSring
+            // btnDataAddString
             // 
-            this.btnDataAddSring.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.btnDataAddSring.Location = new System.Drawing.Point(3, 248);
-            this.btnDataAddSring.Name = "btnDataAddSring";
-            this.btnDataAddSring.Size = new System.Drawing.Size(128, 23);
-            this.btnDataAddSring.TabIndex = 6;
-            this.btnDataAddSring.Text = "Add string";
-            this.btnDataAddSring.UseVisualStyleBackColor = true;
-            this.btnDataAddSring.Click += new System.EventHandler(this.btnDataAddSring_Click);
+            this.btnDataAddString.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnDataAddString.Location = new System.Drawing.Point(3, 248);
+            this.btnDataAddString.Name = "btnDataAddString";
+            this.btnDataAddString.Size = new System.Drawing.Size(128, 23);
+            this.btnDataAddString.TabIndex = 6;
+            this.btnDataAddString.Text = "Add string";
+            this.btnDataAddString.UseVisualStyleBackColor = true;
+            this.btnDataAddString.Click += new System.EventHandler(this.btnDataAddString_Click);
             // 
             // btnDataAddCollection
             // 
@@ -795,7 +795,7 @@ namespace ARClient
         private System.Windows.Forms.Button btnLabelNext;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.TreeView lvwData;
-        private System.Windows.Forms.Button btnDataAddSring;
+        private System.Windows.Forms.Button btnDataAddString;
         private System.Windows.Forms.Button btnDataAddCollection;
         private System.Windows.Forms.Button btnDataAddDictionary;
         private System.Windows.Forms.Button btnDataDelete;

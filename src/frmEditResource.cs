@@ -392,7 +392,7 @@ namespace ARClient
             UpdateValueTree();
         }
 
-        private void btnDataAddSring_Click(object sender, EventArgs e)
+        private void btnDataAddString_Click(object sender, EventArgs e)
         {
             object target = (lvwData.SelectedNode == null) ? Value : lvwData.SelectedNode.Tag;
             if (!(target is IDictionary) && !(target is IList))

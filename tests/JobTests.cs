@@ -89,13 +89,13 @@ namespace ARClient.Tests
             Click(editor, "btnDataAddDNS");
             Click(editor, "btnDataAddDictionary");
             Select(editor, "extra: Dictionary");
-            Click(editor, "btnDataAddSring");
+            Click(editor, "btnDataAddString");
             Select(editor, "extra: Dictionary/k: v");
             Click(editor, "btnDataEditString");
             Select(editor, "extra: Dictionary");
             Click(editor, "btnDataAddCollection");
             Select(editor, "extra: Dictionary/list: Collection");
-            Click(editor, "btnDataAddSring");
+            Click(editor, "btnDataAddString");
             Assert.NotNull(Node(editor, "extra: Dictionary/list: Collection/item"));
             Assert.NotNull(Node(editor, "ns: Dictionary/ns1: Collection/10.0.0.1"));
             Select(editor, "extra: Dictionary/k: w");
