@@ -26,7 +26,7 @@ namespace ARClient
         /// <summary>
         /// Goes through the checking constructor, so a slice of the wrong length throws.
         /// </summary>
-        public MARCKey(byte[] label, int offset, int len) : this(label.Slice(offset, len)) { }
+        public MARCKey(byte[] key, int offset, int len) : this(key.Slice(offset, len)) { }
 
         /// <summary>
         /// Compares the current instance with another object of the same type and returns an integer that indicates whether the current instance precedes, follows, or occurs in the same position in the sort order as the other object.
