@@ -626,11 +626,10 @@ namespace ARClient
             uint? expiration = default(uint?);
             if (dtpUpdateExpiration.Checked)
             {
-                var UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 // This is seconds since the Unix epoch in UTC. The checked cast throws
                 // OverflowException for dates before 1970 or past the uint range. Example:
                 // 2030-01-01 00:00 UTC gives 1893456000.
-                expiration = checked((uint)(dtpUpdateExpiration.Value.ToUniversalTime() - UnixEpoch).TotalSeconds);
+                expiration = checked((uint)(dtpUpdateExpiration.Value.ToUniversalTime() - MARCUpdate.UnixEpoch).TotalSeconds);
             }
             byte[] transfer = null;
             if (chkUpdateTransferEnabled.Checked)
