@@ -407,7 +407,7 @@ namespace ARClient
                 long tx = DateTimeToUnix(DateTime.UtcNow);
                 // An update not renewed within 365 days counts as expired, whatever its Expiration
                 // says.
-                if ((long)this.Serial < tx - 365*24*3600) return true;
+                if (this.Serial < tx - 365*24*3600) return true;
                 return (this.Expiration ?? long.MaxValue) < tx;
             }
         }
@@ -420,7 +420,7 @@ namespace ARClient
             get
             {
                 long tx = DateTimeToUnix(DateTime.UtcNow);
-                return ((long)this.Serial < tx - 5*365 * 24 * 3600);
+                return (this.Serial < tx - 5*365 * 24 * 3600);
             }
         }
 
