@@ -136,19 +136,19 @@ namespace ARClient
                         // display key in hexadecimal format
                         return "Key: " + Functions.bin2hex(label.Slice(1));
                     break;
-                case 1:
+                case (byte)ResourceType.IPv4Network:
                     if (label.Length == 6)
                         return "IPv4: " + label[1] + "." + label[2] + "." + label[3] + "." + label[4] + "/" + label[5];
                     break;
-                case 2:
+                case (byte)ResourceType.IPv6Network:
                     if (label.Length == 18)
                         return "IPv6: " + new IPAddress(label.Slice(1, 16)).ToString() + "/" + label[17];
                     break;
-                case 3:
+                case (byte)ResourceType.ASNumber:
                     if (label.Length == 5)
                         return "AS Number: " + Functions.DecodeInt32BigEndian(label, 1);
                     break;
-                case 4:
+                case (byte)ResourceType.DNSName:
                     // Domain labels may have any length, and the type byte alone gives "Domain: ".
                     return "Domain: " + Encoding.UTF8.GetString(label, 1, label.Length - 1);
             }
