@@ -233,13 +233,13 @@ namespace ARClient
                                 // 78 followed by 120 bytes. Records without a message are skipped.
                                 if (mode == 3) using (Stream s = req.GetRequestStream())
                                 {
-                                    foreach (MARCUpdate us in this.MainForm.Resources.Values)
-                                        if (us.UpdateMessage != null)
+                                    foreach (MARCUpdate update in this.MainForm.Resources.Values)
+                                        if (update.UpdateMessage != null)
                                         {
-                                            s.Write(Functions.EncodeInt32BigEndian((uint)us.UpdateMessage.Length), 0, 4);
-                                            s.Write(us.UpdateMessage, 0, us.UpdateMessage.Length);
-                                            this.BytesSent += 4 + us.UpdateMessage.Length;
-                                            this.TotalBytesSent += 4 + us.UpdateMessage.Length;
+                                            s.Write(Functions.EncodeInt32BigEndian((uint)update.UpdateMessage.Length), 0, 4);
+                                            s.Write(update.UpdateMessage, 0, update.UpdateMessage.Length);
+                                            this.BytesSent += 4 + update.UpdateMessage.Length;
+                                            this.TotalBytesSent += 4 + update.UpdateMessage.Length;
                                             this.Exported++; this.TotalExported++;
                                         }
                                 }
